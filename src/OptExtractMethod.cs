@@ -4,12 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.CodeRush.Common;
 using DevExpress.CodeRush.Core;
-using DevExpress.CodeRush.PlugInCore;
 using DevExpress.DXCore.Controls.XtraEditors;
 using DevExpress.DXCore.Controls.XtraEditors.Controls;
 using DevExpress.DXCore.Controls.XtraEditors.Repository;
 using DevExpress.DXCore.Controls.Utils;
-using DevExpress.CodeRush.StructuralParser;
 
 namespace Refactor_Extractions
 {
