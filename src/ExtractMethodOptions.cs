@@ -1,4 +1,3 @@
-using System;
 using DevExpress.CodeRush.Common;
 
 namespace Refactor_Extractions
