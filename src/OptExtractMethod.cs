@@ -303,12 +303,12 @@ namespace Refactor_Extractions
             this.nudMaxNameLength.Properties.Buttons.AddRange(new DevExpress.DXCore.Controls.XtraEditors.Controls.EditorButton[] {
             new EditorButton()});
             this.nudMaxNameLength.Properties.MaxValue = new decimal(new int[] {
-            2,
+            255,
             0,
             0,
             0});
             this.nudMaxNameLength.Properties.MinValue = new decimal(new int[] {
-            2,
+            1,
             0,
             0,
             0});

@@ -93,13 +93,17 @@ namespace DevExpress.DXCore.Controls.XtraEditors
     {
         public SpinEdit()
         {
-            // Properties.MinValue and MaxValue are kept as given and do not limit the value.
-            Minimum = int.MinValue;
-            Maximum = int.MaxValue;
-            Properties = new RepositoryItemSpinEdit();
+            // Properties.MinValue and MaxValue are the range; a value outside it is clamped.
+            Properties = new RepositoryItemSpinEdit(this);
         }
 
         public RepositoryItemSpinEdit Properties { get; private set; }
+
+        public new decimal Value
+        {
+            get { return base.Value; }
+            set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); }
+        }
 
         public decimal EditValue
         {
@@ -183,8 +187,24 @@ namespace DevExpress.DXCore.Controls.XtraEditors.Repository
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
     {
-        public decimal MinValue { get; set; }
-        public decimal MaxValue { get; set; }
+        private readonly NumericUpDown owner;
+
+        public RepositoryItemSpinEdit(NumericUpDown owner)
+        {
+            this.owner = owner;
+        }
+
+        public decimal MinValue
+        {
+            get { return owner.Minimum; }
+            set { owner.Minimum = value; }
+        }
+
+        public decimal MaxValue
+        {
+            get { return owner.Maximum; }
+            set { owner.Maximum = value; }
+        }
     }
 
     public class RepositoryItemComboBox : RepositoryItemButtonEdit
