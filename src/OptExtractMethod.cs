@@ -579,6 +579,7 @@ namespace Refactor_Extractions
             chkOneOutParam.Checked = options.ReturnIfOneOutParam;
             chkMoreThanOneOutParam.Checked = options.ReturnIfMoreThanOneOutParam;
             chkAllowReturns.Checked = options.AllowReturns;
+            EnableAllowReturns(chkAllowReturns.Checked);
             edReturnFlag.EditValue = options.ReturnFlagName;
             chkSmartPaste.Checked = options.SmartPasteIsEnabled;
             nudMaxNameLength.Value = options.MaxNameLength;
