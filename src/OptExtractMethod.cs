@@ -516,7 +516,7 @@ namespace Refactor_Extractions
             // The combo items must be spelled exactly like the InsertNewLine names, because the
             // stored value is matched against them as text. Index 0 ("None") is chosen when no
             // item matches.
-            string newLineOption = ((InsertNewLine)options.NewLine).ToString();
+            string newLineOption = options.NewLine.ToString();
             int index = 0;
             for (int i = 0; i < cmbNewLine.Properties.Items.Count; i++)
             {
@@ -657,14 +657,12 @@ namespace Refactor_Extractions
 
         private static ExtractMethodOptions LoadOptions(DecoupledStorage storage)
         {
-            ExtractMethodOptions options = new ExtractMethodOptions();
             // The using block disposes the storage passed in, so callers must not reuse it
             // afterwards. That includes ea.Storage and the object returned by Storage.
             using (DecoupledStorage store = storage)
             {
-                options = ExtractMethodOptions.LoadFrom(store);
+                return ExtractMethodOptions.LoadFrom(store);
             }
-            return options;
         }
 
         public static ExtractMethodOptions LoadOptions()
