@@ -109,7 +109,6 @@ namespace Refactor_Extractions
             this.rbAfter = new CheckEdit();
             this.rbUsePicker = new CheckEdit();
             this.lblMaxNameLength = new LabelControl();
-
             this.nudMaxNameLength = new SpinEdit();
             this.label1 = new LabelControl();
             this.lblNewLine = new LabelControl();
@@ -607,7 +606,6 @@ namespace Refactor_Extractions
         }
 
         private InsertCode GetInsertCodeOptions()
-
         {
             if (rbBefore.Checked)
                 return InsertCode.Before;
@@ -714,6 +712,5 @@ namespace Refactor_Extractions
         {
 
         }
-                
     }
 }
